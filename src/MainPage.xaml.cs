@@ -25,6 +25,10 @@ namespace scada_app
             // indicator always stops; the returned status text is not shown.
             _MainPage.IsRefreshing = false;
         }
+        async void ToolbarItem_Clicked(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new controlpage());
+        }
         private async Task<String> UpData()
         {
             try

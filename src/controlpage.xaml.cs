@@ -6,8 +6,12 @@ using System.Net.Http;
 namespace scada_app
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public class controlpage : ContentPage
+    public partial class controlpage : ContentPage
     {
+        public controlpage()
+        {
+            InitializeComponent();
+        }
         async void Button_Clicked(object sender, EventArgs e)
         {
             try
