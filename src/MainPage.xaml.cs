@@ -22,8 +22,12 @@ namespace scada_app
             // fills in once the request completes.
             var data = await UpData();
             // Reached only after UpData finishes, whether it succeeded or failed, so the refresh
-            // indicator always stops; the returned status text is not shown.
+            // indicator always stops.
             _MainPage.IsRefreshing = false;
+            if (data != "2")
+            {
+                await DisplayAlert("Ошибка", data, "OK");
+            }
         }
         async void ToolbarItem_Clicked(object sender, EventArgs e)
         {
@@ -46,8 +50,7 @@ namespace scada_app
                         // on the page's context.
                         gridView.ItemsSource = products;
 
-                        // Returns "2" on success and the status or exception text otherwise; the
-                        // caller does not check it.
+                        // Returns "2" on success and the status or exception text otherwise.
                         return "2";
                     }
                     else

@@ -40,6 +40,7 @@ namespace scada_app
             catch (Exception ex)
             {
                 String result = ex.Message;
+                await DisplayAlert("Ошибка", result, "OK");
             }
 
 

@@ -31,6 +31,7 @@ namespace scada_app
 
         public static void Show(Page page)
         {
+            ((IVisualElementController)page).IsPlatformEnabled = true;
             Console.WriteLine("== " + page.Title + string.Concat(page.ToolbarItems.Select(item => " [" + item.Text + "]")));
             foreach (var element in All(page))
                 Console.Write(element is Label label ? label.Text + " " : element is Button button ? "[" + button.Text + "]\n" : element is Cell ? "\n" : "");

@@ -1,4 +1,4 @@
-// Stands in for the phone's Xamarin.Forms platform: it answers only the calls the app makes.
+// Stands in for the phone's Xamarin.Forms platform.
 using System;
 using System.Reflection;
 using Xamarin.Forms;
@@ -12,6 +12,7 @@ namespace scada_app
         {
             Device.PlatformServices = Create<IPlatformServices, Platform>();
             DependencyService.RegisterSingleton(Create<ISystemResourcesProvider, Platform>());
+            MessagingCenter.Subscribe<Page, AlertArguments>(typeof(Platform), Page.AlertSignalName, (sender, alert) => Console.WriteLine("! " + alert.Message));
         }
 
         protected override object Invoke(MethodInfo method, object[] args)
