@@ -23,7 +23,7 @@ namespace scada_app
             var data = await UpData();
             // Reached only after UpData finishes, whether it succeeded or failed, so the refresh
             // indicator always stops.
-            _MainPage.IsRefreshing = false;
+            refreshView.IsRefreshing = false;
             if (data != "2")
             {
                 await DisplayAlert("Ошибка", data, "OK");

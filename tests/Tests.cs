@@ -28,7 +28,7 @@ namespace scada_app
         {
             controller.adr_ws = url;
             var page = ((NavigationPage)new App().MainPage).CurrentPage;
-            await Until(() => !page.FindByName<RefreshView>("_MainPage").IsRefreshing);
+            await Until(() => !page.FindByName<RefreshView>("refreshView").IsRefreshing);
             return page;
         }
 
