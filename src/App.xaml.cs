@@ -11,7 +11,7 @@ namespace scada_app
 
             // The root page is wrapped in a NavigationPage so that other pages can be pushed on
             // top of it.
-            MainPage = new NavigationPage(new scada_app.MainPage());
+            MainPage = new NavigationPage(new MainPage());
         }
 
         protected override void OnStart()
